@@ -59,6 +59,7 @@ public class FunctionScript : MonoBehaviour {
 
 	public void Play()
 	{
+		Singleton<MenuManager>.Instance.LoadScene("LevelSelection");
 	}
 
 	public void Sound()

@@ -142,5 +142,6 @@ public class PauseMenuController : IMenuController
 
     private void ResumeWait()
     {
+        SwitchPreviousMenu();
     }
 }

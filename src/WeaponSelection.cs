@@ -244,6 +244,8 @@ public class WeaponSelection : IMenuController
 		{
 			FBManager.Instance.ShowInterstitial();
 		}
+		// EnvID is the build index of the environment's gameplay scene.
+		Singleton<MenuManager>.Instance.LoadScene(DataCentre.EnvID);
 	}
 
 	public void NextWeapon()

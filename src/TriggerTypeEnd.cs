@@ -1,0 +1,5 @@
+public enum TriggerTypeEnd
+{
+	Front,
+	Back
+}
