@@ -76,7 +76,9 @@ public class LevelTests : GameTest
 		Run("wait 3", "trigger exit EndFront Front0");
 		Assert.Equal(Color.red, Get<ParkingEndManager>().ParkRenderer.material.color);
 		Assert.Equal("3", TextOf("CountDown"));
-		Run("trigger enter EndFront Front0", "wait 3");
+		Run("trigger enter EndFront Front0", "wait 1.5");
+		Assert.Equal("2", TextOf("CountDown"));
+		Run("wait 1.5");
 		Assert.False(Shown("LevelComplete"));
 		Run("wait 1.1");
 		Assert.True(Shown("LevelComplete"));
