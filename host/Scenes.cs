@@ -31,13 +31,13 @@ public static class Scenes
 	{
 		GameObject[] objs = new GameObject[count];
 		for (int i = 0; i < count; i++)
-			objs[i] = Obj(name + i, parent, "Untagged", active);
+			objs[i] = Obj(name + i, parent, active: active);
 		return objs;
 	}
 
 	static T Add<T>(string name, GameObject parent = null, bool active = true) where T : Component
 	{
-		return Obj(name, parent, "Untagged", active).AddComponent<T>();
+		return Obj(name, parent, active: active).AddComponent<T>();
 	}
 
 	static void Splash()
@@ -93,7 +93,7 @@ public static class Scenes
 		vehicles.playButton = Obj("PlayButton", v);
 		vehicles.TotalCoinsText = Add<Text>("Coins", v);
 		vehicles.TotalScoreText = Add<Text>("Score", v);
-		vehicles.popUp = Obj("NotEnoughCoins", v, "Untagged", false);
+		vehicles.popUp = Obj("NotEnoughCoins", v, active: false);
 		vehicles.freecashPanelAds = Add<IMenuController>("FreeCash", null, false);
 	}
 
@@ -157,8 +157,8 @@ public static class Scenes
 
 		GameObject doorCamera = Obj("DoorCamera");
 		doorCamera.AddComponent<Camera>().enabled = false;
-		Obj("FadeIn", doorCamera, "Untagged", false);
-		Obj("FadeOut", doorCamera, "Untagged", false);
+		Obj("FadeIn", doorCamera, active: false);
+		Obj("FadeOut", doorCamera, active: false);
 
 		ParkingLevelManager parkingLevelManager = Add<ParkingLevelManager>("ParkingLevelManager");
 		parkingLevelManager.parkings = new GameObject[2];
