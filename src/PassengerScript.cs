@@ -21,6 +21,7 @@ public class PassengerScript : MonoBehaviour {
 
     bool isCameraFade=true;
     bool isdoorclos = true;
+    bool isAtGate;
 
     // Use this for initialization
     void Start () {
@@ -46,7 +47,7 @@ public class PassengerScript : MonoBehaviour {
 
 
 
-        if (ispassengerMovingTowardGate) {
+        if (ispassengerMovingTowardGate && !isAtGate) {
 
             Debug.Log("Yes IsPassengaer Mov");
             GameObject.Find("DoorCamera").GetComponent<Camera>().enabled = true;
@@ -55,8 +56,8 @@ public class PassengerScript : MonoBehaviour {
             fadeIN();
 
 
-            // Scheduled again on every frame while the flag is true. OnTriggerEnter cancels
-            // whatever is pending when the passenger reaches the gate.
+            // Scheduled again on every frame until the passenger reaches the gate. OnTriggerEnter
+            // then cancels whatever is pending.
             Invoke("cameraFadeDelay",1.5f);
            
 
@@ -102,6 +103,7 @@ public class PassengerScript : MonoBehaviour {
         if (col.gameObject.tag == "BusGate")
         {
             
+            isAtGate = true;
             CancelInvoke("cameraFadeDelay");
 
             Debug.Log("Collision Detection= "+gameObject.name);

@@ -46,7 +46,7 @@ public class LevelTests : GameTest
 		Assert.True(GameObject.Find("Stop1Passenger2").GetComponent<Animation>().IsPlaying("walk"));
 		Run("trigger enter Stop1Passenger1 Stop1Gate", "trigger enter Stop1Passenger2 Stop1Gate");
 		Assert.True(Shown("FadeOut"));
-		Assert.False(GameObject.Find("Door0").GetComponent<Animator>().GetBool("DoorOpen"));
+		Assert.False(GameObject.Find("Door0").GetComponent<Animator>().GetBool("DoorOpen") || GameObject.Find("DoorCamera").GetComponent<Camera>().enabled);
 		Run("wait 1.5");
 		Assert.False(Shown("FadeOut") || Shown("Stop1Passenger1") || Shown("Stop1"));
 		Assert.True(Shown("Stop2"));
