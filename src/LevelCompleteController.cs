@@ -176,8 +176,8 @@ public class LevelCompleteController : IMenuController
 		{
 			FBManager.Instance.ShowInterstitial();
 		}
-		// -1 equals SleepTimeout.NeverSleep, which keeps the display on while this screen shows.
-		Screen.sleepTimeout = -1;
+		// Keeps the display on while this screen shows.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	private void LevelCompleteAdInt1()

@@ -25,7 +25,7 @@ public class LevelFailController : IMenuController
 		{
 			FBManager.Instance.ShowInterstitial();
 		}
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	private void LevelFailAdInt1()
