@@ -116,7 +116,7 @@ public class RewardManager : MonoBehaviour
                     // raises a saved counter.
                     PlayerPrefs.SetInt("AdsIncrement2000", PlayerPrefs.GetInt("AdsIncrement2000") + 1);
                     Invoke("ResetABFreeCash1", 1f);
-                    Invoke("ResetIS2000", 1f);
+                    Invoke("ResetIS3000", 1f);
                 }
 
             }
@@ -144,7 +144,7 @@ public class RewardManager : MonoBehaviour
                     abFreeCash3 = 1;
                     PlayerPrefs.SetInt("AdsIncrement10000", PlayerPrefs.GetInt("AdsIncrement10000") + 1);
                     Invoke("ResetABFreeCash3", 1f);
-                    Invoke("ResetIS15000", 1f);
+                    Invoke("ResetIS10000", 1f);
                 }
 
             }
@@ -159,7 +159,7 @@ public class RewardManager : MonoBehaviour
                     abFreeCash4 = 1;
                     PlayerPrefs.SetInt("AdsIncrement20000", PlayerPrefs.GetInt("AdsIncrement20000") + 1);
                     Invoke("ResetABFreeCash4", 1f);
-                    Invoke("ResetIS50000", 1f);
+                    Invoke("ResetIS20000", 1f);
                 }
             }
         }
@@ -198,7 +198,7 @@ public class RewardManager : MonoBehaviour
     {
         abFreeCash1 = 0;
     }
-    void ResetIS2000()
+    void ResetIS3000()
     {
         is3000 = 0;
     }
@@ -216,7 +216,7 @@ public class RewardManager : MonoBehaviour
     {
         abFreeCash3 = 0;
     }
-    void ResetIS15000()
+    void ResetIS10000()
     {
         is10000 = 0;
     }
@@ -225,7 +225,7 @@ public class RewardManager : MonoBehaviour
     {
         abFreeCash4 = 0;
     }
-    void ResetIS50000()
+    void ResetIS20000()
     {
         is20000 = 0;
     }
