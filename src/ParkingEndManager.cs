@@ -12,7 +12,7 @@ public class ParkingEndManager : MonoBehaviour {
     public bool t1, t2, t3, t0, tFront, tBack;
     public HUDMenuController hudmenuController;
     public GameObject TimerCountMen;
-    bool isFinish, FinisheD, Score;
+    bool isFinish, isLevelFinished, isScored;
     float endTime;
     public Text CountDownText;
     [HideInInspector]
@@ -20,9 +20,9 @@ public class ParkingEndManager : MonoBehaviour {
     public MeshRenderer ParkRenderer;
     public AudioSource AlarmSound;
     public AudioClip clipSucces, clipLost;
-    AudioSource As;
+    AudioSource audioSource;
     public bool timeLimit, isBusParked;
-    bool canLoadinnn = true;
+    bool canShowCountdown = true;
     Coroutine finishCoroutine;
 
     void Awake () {
@@ -33,28 +33,28 @@ public class ParkingEndManager : MonoBehaviour {
     IEnumerator Start() {
         endTime = Time.time + 4;
         CountDownText.text = 3.ToString();
-        As = gameObject.AddComponent<AudioSource>();
-        As.spatialBlend = 0;
-        As.playOnAwake = false;
-        As.loop = false;
+        audioSource = gameObject.AddComponent<AudioSource>();
+        audioSource.spatialBlend = 0;
+        audioSource.playOnAwake = false;
+        audioSource.loop = false;
         yield return new WaitForSeconds(0.03f);
     }
 
     void Update() {
-        if (!FinisheD) {
+        if (!isLevelFinished) {
             // Needs all four corner triggers plus the front and back triggers. If one flag is
             // false, the else branch resets the countdown.
             if (t0 && t2 && t3 && t1 && tFront && tBack) {
                 // Started once per unbroken stay. The else branch stops and clears it, so leaving
                 // the bay cancels completion.
                 if (finishCoroutine == null)
-                    finishCoroutine = StartCoroutine(CheckTimeToFinisheD());
+                    finishCoroutine = StartCoroutine(CheckTimeToFinish());
                 if (GameMaster.instance.gameCoroutine != null)
                     StopCoroutine(GameMaster.instance.gameCoroutine);
                 Debug.Log("Level Finished");
                 isFinish = true;
                 ParkRenderer.material.color = Color.green;
-                if (canLoadinnn) {
+                if (canShowCountdown) {
                     TimerCountMen.SetActive(true);
                     CountDownText.gameObject.SetActive(true);
                 }
@@ -85,12 +85,12 @@ public class ParkingEndManager : MonoBehaviour {
             }
         }
     }
-    IEnumerator CheckTimeToFinisheD() {
+    IEnumerator CheckTimeToFinish() {
         yield return new WaitForSeconds(4);
-            // Score stops completion from running twice.
-            if (isFinish && !Score) {
-            Score = true;
-            FinisheD = true;
+            // isScored stops completion from running twice.
+            if (isFinish && !isScored) {
+            isScored = true;
+            isLevelFinished = true;
             if (hudmenuController)
             {
                 hudmenuController.OnLevelComplete();
