@@ -20,7 +20,7 @@ public class PassengerScript : MonoBehaviour {
     public Animator dooranim;
 
     bool isCameraFade=true;
-    bool isdoorclos = true;
+    bool isDoorClosed = true;
     bool isAtGate;
 
     // Use this for initialization
@@ -82,13 +82,13 @@ public class PassengerScript : MonoBehaviour {
 
         // dooranim is first assigned here, and OnTriggerEnter uses it. So this must run before the
         // passenger reaches the gate.
-        if (isdoorclos)
+        if (isDoorClosed)
         {
             dooranim = GameObject.FindWithTag("Bus").GetComponent<Animator>();
 
             dooranim.SetBool("DoorOpen",true);
 
-            isdoorclos = false;
+            isDoorClosed = false;
         }
 
 
