@@ -27,7 +27,7 @@ public class LevelCompleteController : IMenuController
 
 	public Text TotalScoreText;
 
-	private int mints;
+	private int minutes;
 
 	private int sec;
 
@@ -56,14 +56,13 @@ public class LevelCompleteController : IMenuController
 			FBManager.Instance.ShowBanner(AudienceNetwork.AdPosition.BOTTOM);
 			AdManager.Instance.ShowBanner();
 		}
-		if ((bool)gamemaster)
+		if (gamemaster)
 		{
 			 // Splits the seconds into minutes and whole seconds. For example, 125.7 gives 2 and
 			 // 5, shown as "2 : 05" because sec is padded to two digits.
-			 mints = (int)Mathf.Floor(gamemaster.departureTime / 60f);
-			 sec = (int)Mathf.Floor(gamemaster.departureTime - (float)(mints * 60));
-			string text = sec.ToString("00");
-			LeveldepartureTime.text = (mints + " : " + text).ToString();
+			 minutes = (int)Mathf.Floor(gamemaster.departureTime / 60f);
+			 sec = (int)Mathf.Floor(gamemaster.departureTime - minutes * 60);
+			LeveldepartureTime.text = minutes + " : " + sec.ToString("00");
 		}
 		// A negative remaining bonus counts as zero. Convert.ToInt32 rounds halves to the even
 		// neighbour, so 12.5 gives 12 and 13.5 gives 14.
@@ -81,7 +80,7 @@ public class LevelCompleteController : IMenuController
 		Debug.Log("jkhfkljff" + DataCentre.LevelCompleteScore[DataCentre.CurrentLevel] + gamemaster.bonusScore * 10f);
 		// Score is the level's base plus five per bonus point. For example, base 100 with
 		// bonusScore 3 gives 115.
-		levelscore = Convert.ToInt32((float)DataCentre.LevelCompleteScore[DataCentre.CurrentLevel] + gamemaster.bonusScore * 5f);
+		levelscore = Convert.ToInt32(DataCentre.LevelCompleteScore[DataCentre.CurrentLevel] + gamemaster.bonusScore * 5f);
 		levelcashText.text = (levelCash + levelBonus).ToString();
 		// Cash and score are added, and saved, every time this screen is enabled.
 		DataCentre.Coins += levelCash + levelBonus;

@@ -9,7 +9,7 @@ public class PauseMenuController : IMenuController
     public Text departureTimetext;
     public GameObject[] highlighter;
 
-    private int mints;
+    private int minutes;
     private int sec;
 
     public GameMaster gamemaster;
@@ -122,12 +122,11 @@ public class PauseMenuController : IMenuController
     {
         if (gamemaster)
         {
-            // departureTime is in seconds. For 125.7 this gives mints 2 and sec 5, shown as "2 :
+            // departureTime is in seconds. For 125.7 this gives minutes 2 and sec 5, shown as "2 :
             // 05".
-            mints = Mathf.FloorToInt(gamemaster.departureTime / 60f);
-            sec = Mathf.FloorToInt(gamemaster.departureTime - mints * 60);
-            string seconds = sec.ToString("00");
-            departureTimetext.text = (mints + " : " + seconds).ToString();
+            minutes = Mathf.FloorToInt(gamemaster.departureTime / 60f);
+            sec = Mathf.FloorToInt(gamemaster.departureTime - minutes * 60);
+            departureTimetext.text = minutes + " : " + sec.ToString("00");
         }
         
 
