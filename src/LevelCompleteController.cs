@@ -49,7 +49,7 @@ public class LevelCompleteController : IMenuController
 	{
 		if (!gamemaster)
 		{
-			gamemaster = UnityEngine.Object.FindObjectOfType<GameMaster>();
+			gamemaster = FindObjectOfType<GameMaster>();
 		}
 		if (!DataCentre.noAds)
 		{

@@ -13,7 +13,7 @@ public class LevelFailController : IMenuController
 	{
 		if (!gamemaster)
 		{
-			gamemaster = Object.FindObjectOfType<GameMaster>();
+			gamemaster = FindObjectOfType<GameMaster>();
 		}
 		// Both the banner and the interstitial are skipped once noAds is set.
 		if (!DataCentre.noAds)
